@@ -1,0 +1,63 @@
+using System;
+using UnityEngine;
+using UnityScript;
+
+[Serializable]
+public class SpawnOnTime : MonoBehaviour
+{
+	public Transform Prefab;
+
+	public bool AutoDestroy;
+
+	public int DestroyTime;
+
+	public int SpawnTime;
+
+	public SpawnOnTime()
+	{
+		AutoDestroy = true;
+		DestroyTime = 10;
+		SpawnTime = 5;
+	}
+
+	public virtual void Start()
+	{ }
+
+	public virtual void OnTriggerEnter(Collider collision)
+	{
+		// A Car or Player entering marks this spawner on and starts spawning.
+		if (collision.gameObject.tag == "Car" || collision.gameObject.tag == "Player")
+		{
+			gameObject.tag = "SpawnOn";
+			Spawn();
+		}
+	}
+
+	public virtual void OnTriggerExit(Collider collision)
+	{
+		gameObject.tag = "SpawnOff";
+	}
+
+	/// <summary>
+	/// Spawning reschedules itself every SpawnTime seconds while the tag stays SpawnOn. An exit
+	/// sets SpawnOff, and the next tick then stops.
+	/// </summary>
+	public virtual void Spawn()
+	{
+		bool isOn = true;
+		if (gameObject.tag == "SpawnOn")
+		{
+			Transform spawned = (Transform)Instantiate(Prefab, transform.position, transform.rotation);
+			Invoke("Spawn", SpawnTime);
+			if (AutoDestroy == isOn)
+			{
+				// Each copy lives DestroyTime seconds, 10 by default.
+				Destroy(spawned.gameObject, DestroyTime);
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
