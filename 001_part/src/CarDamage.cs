@@ -8,7 +8,7 @@ public class CarDamage : MonoBehaviour
 
 	public float carHealth;
 
-	public virtual void CollisionEnter(Collision col)
+	public virtual void OnCollisionEnter(Collision col)
 	{
 		// Only impacts above 10 m/s cost health, so damageConstant 2 at 15 m/s costs 30. Health
 		// must drop below zero, not to zero, to destroy the car.
