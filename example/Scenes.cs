@@ -40,6 +40,7 @@ public static class Scenes
 			select.loadCarInfo = cars;
 			menu.AddComponent<Loading>();
 			menu.AddComponent<Avvio>().Console = "Console";
+			menu.AddComponent<Fader>();
 			HeaderButtons header = menu.AddComponent<HeaderButtons>();
 			header.btnTexture = new Texture("Site");
 			header.btnTexture2 = new Texture("Fullscreen");
@@ -63,12 +64,12 @@ public static class Scenes
 
 	static System.Action Race(SpawnInfo[] actors, Transform spawned) => () =>
 	{
-		Point("Point01", 0, 0);
+		Point("Point01", 3, 0);
 		new GameObject("Main Camera").AddComponent<SpringFollowCameraGeneric>();
 		for (int i = 1; i <= 5; i++) Point("Camera target 0" + i, i, 2);
 		new GameObject("Camera2");
 		new GameObject("Cameras").AddComponent<SwitchCamera>();
-		Point("TargetDirectionalArrow", 0, 20);
+		Point("TargetDirectionalArrow", 0, 20).rotation = Quaternion.Euler(0, 90, 0);
 		ArrowFollower arrow = new GameObject("Arrow").AddComponent<ArrowFollower>();
 		arrow.heightDamping = arrow.rotationDamping = 3;
 		new GameObject("GuiText Wrong way").AddComponent<GUITexture>().enabled = false;
@@ -76,7 +77,9 @@ public static class Scenes
 		GUIText time = Label("Time"), best = Label("Best"), countdown = Label("Countdown");
 		GameObject finish = Trigger("Finish", "Untagged");
 		GameObject cp2 = Trigger("CP2", "Untagged");
-		Trigger("CP1", "CheckOfPoint").AddComponent<NextCheckGO>().NextTarget = cp2.transform;
+		GameObject cp1 = Trigger("CP1", "CheckOfPoint");
+		cp1.transform.position = new Vector3(50, 0, 0);
+		cp1.AddComponent<NextCheckGO>().NextTarget = cp2.transform;
 		cp2.AddComponent<NextCheckGO>().NextTarget = finish.transform;
 		Trigger("Marker", "Untagged").AddComponent<CheckTag>();
 		Timer timer = finish.AddComponent<Timer>();
