@@ -17,12 +17,7 @@ public static class Scenes
 		};
 		SpawnCarInformation[] raceCars = cars.Select(c => new SpawnCarInformation { SpCarPreview = RaceCar().transform }).ToArray();
 		Transform spawned = Host.Prefab(new GameObject("Cone")).transform;
-		SpawnInfo[] actors = Enumerable.Range(1, 11).Select(i => new SpawnInfo
-		{
-			name = "Actor " + i,
-			actor = Host.Prefab(new GameObject("Actor " + i)).transform,
-			spawns = new[] { Point("Spawn " + i + "a", i, 0), Point("Spawn " + i + "b", i, 10) }
-		}).ToArray();
+		Transform[] actors = Enumerable.Range(1, 11).Select(i => Host.Prefab(new GameObject("Actor " + i)).transform).ToArray();
 
 		Host.Register("Intro", () =>
 		{
@@ -62,7 +57,7 @@ public static class Scenes
 		Host.Register("Unlock", () => WithEscape(new GameObject("Unlock").AddComponent<Console2>().gameObject));
 	}
 
-	static System.Action Race(SpawnInfo[] actors, Transform spawned) => () =>
+	static System.Action Race(Transform[] actors, Transform spawned) => () =>
 	{
 		Point("Point01", 3, 0);
 		new GameObject("Main Camera").AddComponent<SpringFollowCameraGeneric>();
@@ -92,7 +87,12 @@ public static class Scenes
 		Pickup("Tire").Tire = true;
 		SpawnOnTime zone = Trigger("SpawnZone", "Untagged").AddComponent<SpawnOnTime>();
 		(zone.Prefab, zone.SpawnTime, zone.DestroyTime) = (spawned, 2, 3);
-		new GameObject("Traffic").AddComponent<RandomSpawner>().spawnInfo = actors;
+		new GameObject("Traffic").AddComponent<RandomSpawner>().spawnInfo = actors.Select((actor, i) => new SpawnInfo
+		{
+			name = actor.name,
+			actor = actor,
+			spawns = new[] { Point(actor.name + "a", i, 30), Point(actor.name + "b", i, 40) }
+		}).ToArray();
 		GameObject tunnel = Trigger("Tunnel", "Untagged");
 		GUIText tunnelText = tunnel.AddComponent<GUIText>();
 		(tunnelText.text, tunnelText.enabled) = ("Tunnel", false);
