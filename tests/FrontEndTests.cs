@@ -90,7 +90,7 @@ public class FrontEndTests : Play
 		Assert.True(Shows("noMoney"));
 		Assert.Equal("Menu", Host.LevelName);
 		PlayerPrefs.SetInt("Dollar$", 100);
-		Do("wait 0");
+		Do("wait 0.1");
 		Assert.False(Shows("Lock"));
 		Do("click OK");
 		Assert.True(Shows("Loading..."));
