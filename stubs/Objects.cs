@@ -123,6 +123,8 @@ namespace UnityEngine
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) => Host.Run(this, routine);
 
 		public void Invoke(string methodName, float time) => Host.invokes.Add((this, methodName, Host.clock + time));
+
+		public void CancelInvoke(string methodName) => Host.invokes.RemoveAll(i => i.script == this && i.method == methodName);
 	}
 
 	/// <summary>Local and world values are one: a child's position is its own.</summary>

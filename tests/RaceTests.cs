@@ -217,13 +217,18 @@ public class RaceTests : Play
 	{
 		StartRace();
 		int Cones() => Host.Objects.Count(o => o.name == "Cone(Clone)");
-		Do("enter SpawnZone");
+		Do("enter SpawnZone", "enter SpawnZone");
 		Assert.Equal(1, Cones());
 		Do("wait 2");
 		Assert.Equal(2, Cones());
+		GameObject.Find("SpawnZone").SendMessage("OnTriggerExit", Find<Collider>("Tire"));
 		Do("wait 1");
 		Assert.Equal(1, Cones());
-		Do("exit SpawnZone", "wait 3");
+		Do("wait 1");
+		Assert.Equal(2, Cones());
+		Do("exit SpawnZone", "enter SpawnZone", "wait 2");
+		Assert.Equal(3, Cones());
+		Do("exit SpawnZone", "wait 3.5");
 		Assert.Equal(0, Cones());
 	}
 

@@ -21,7 +21,7 @@ public class Avvio : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (Input.GetKey(KeyCode.C) && Input.GetKeyDown(KeyCode.LeftShift) && Input.GetKeyDown(KeyCode.AltGr))
+		if (Input.GetKey(KeyCode.C) && Input.GetKey(KeyCode.LeftShift) && Input.GetKeyDown(KeyCode.AltGr))
 		{
 			Application.LoadLevel(Console);
 		}

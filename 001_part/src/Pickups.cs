@@ -55,8 +55,8 @@ public class Pickups : MonoBehaviour
 				Destroy(gameObject);
 			}
 		}
-		// check limits the Dollar$ credit to once per pickup instance.
-		if (Money == isOn && !check)
+		// check limits the Dollar$ credit to once per pickup instance, and only a car collects it.
+		if (Money == isOn && !check && (trigger.collider.tag == "Car" || trigger.collider.tag == "Car_Dangerous"))
 		{
 			Dollar = PlayerPrefs.GetInt("Dollar$") + MoneyValue;
 			PlayerPrefs.SetInt("Dollar$", Dollar);

@@ -25,8 +25,8 @@ public class SpawnOnTime : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider collision)
 	{
-		// A Car or Player entering marks this spawner on and starts spawning.
-		if (collision.gameObject.tag == "Car" || collision.gameObject.tag == "Player")
+		// A Car or Player entering marks this spawner on and starts spawning, unless it is on already.
+		if ((collision.gameObject.tag == "Car" || collision.gameObject.tag == "Player") && gameObject.tag != "SpawnOn")
 		{
 			gameObject.tag = "SpawnOn";
 			Spawn();
@@ -35,12 +35,16 @@ public class SpawnOnTime : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider collision)
 	{
-		gameObject.tag = "SpawnOff";
+		if (collision.gameObject.tag == "Car" || collision.gameObject.tag == "Player")
+		{
+			gameObject.tag = "SpawnOff";
+			CancelInvoke("Spawn");
+		}
 	}
 
 	/// <summary>
-	/// Spawning reschedules itself every SpawnTime seconds while the tag stays SpawnOn. An exit
-	/// sets SpawnOff, and the next tick then stops.
+	/// Spawning reschedules itself every SpawnTime seconds while the tag stays SpawnOn. A car's exit
+	/// sets SpawnOff and cancels the next tick.
 	/// </summary>
 	public virtual void Spawn()
 	{

@@ -151,7 +151,8 @@ public class Timer : MonoBehaviour
                 if (OnMenu) if (GUI.Button(new Rect(((Screen.width / 2) - 130), 160, 300, 40), "RETURN"))
                 {
                     OnMenu = false;
-                    start = true;
+                    // The clock runs again only once the countdown has finished and hidden itself.
+                    start = !guiCountDown.enabled;
                     Time.timeScale = 1;
                     AudioListener.pause = false;
                 }
