@@ -6,7 +6,6 @@ public class Console : MonoBehaviour
 {
 	public virtual void OnGUI()
 	{
-		string Codice = "Codice";
 		GUI.Box(new Rect(Screen.width / 2, Screen.height / 2 - 100, 250, 100), 
 			"STATISTICHE" + 
 			"\n\n" + 
@@ -22,7 +21,7 @@ public class Console : MonoBehaviour
 		}
 		// The field is read from and written back to NewCode on every GUI pass, so each keystroke
 		// is saved at once. The limit is 25 characters.
-		Codice = PlayerPrefs.GetString("NewCode");
+		string Codice = PlayerPrefs.GetString("NewCode");
 		Codice = GUI.TextField(new Rect(Screen.width / 2, Screen.height / 2, 250, 20), Codice, 25);
 		PlayerPrefs.SetString("NewCode", Codice);
 	}

@@ -17,7 +17,7 @@ public class MouseOverTextMesh : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             GetComponent<TextMesh>().color = OnMouseClickColor;
-            Application.OpenURL("http://dorvarix.com");;
+            Application.OpenURL("http://dorvarix.com");
         }
     }
 

@@ -41,7 +41,6 @@ public class Pickups : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerEnter(Collider trigger)
 	{
-		bool isOn = true;
 		if (trigger.collider.tag == "Car" || trigger.collider.tag == "Car_Dangerous")
 		{
 			// bing blocks repeat sounds while the hidden pickup waits 1 second before it is
@@ -56,7 +55,7 @@ public class Pickups : MonoBehaviour
 			}
 		}
 		// check limits the Dollar$ credit to once per pickup instance, and only a car collects it.
-		if (Money == isOn && !check && (trigger.collider.tag == "Car" || trigger.collider.tag == "Car_Dangerous"))
+		if (Money && !check && (trigger.collider.tag == "Car" || trigger.collider.tag == "Car_Dangerous"))
 		{
 			Dollar = PlayerPrefs.GetInt("Dollar$") + MoneyValue;
 			PlayerPrefs.SetInt("Dollar$", Dollar);

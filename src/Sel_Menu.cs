@@ -177,7 +177,7 @@ public class Sel_Menu : MonoBehaviour {
 
 				// The spawner object survives the scene load, so the index and Active flag set
 				// here reach the race scene.
-				Loading LoadScript = gameObject.GetComponent("Loading") as Loading;
+				Loading LoadScript = gameObject.GetComponent<Loading>();
 				LoadScript.loading = true;
 
 				GameObject obj1 = GameObject.Find("BankerSpawn");

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript;
 
 [Serializable]
 public class SpawnOnTime : MonoBehaviour
@@ -48,12 +47,11 @@ public class SpawnOnTime : MonoBehaviour
 	/// </summary>
 	public virtual void Spawn()
 	{
-		bool isOn = true;
 		if (gameObject.tag == "SpawnOn")
 		{
 			Transform spawned = (Transform)Instantiate(Prefab, transform.position, transform.rotation);
 			Invoke("Spawn", SpawnTime);
-			if (AutoDestroy == isOn)
+			if (AutoDestroy)
 			{
 				// Each copy lives DestroyTime seconds, 10 by default.
 				Destroy(spawned.gameObject, DestroyTime);

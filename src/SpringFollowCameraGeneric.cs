@@ -78,8 +78,7 @@ public class SpringFollowCameraGeneric : MonoBehaviour
 	/// </summary>
 	public virtual void LateUpdate()
 	{
-		bool isOn = true;
-		if (target && MouseOrbit == isOn)
+		if (target && MouseOrbit)
 		{
 			// The 0.02 factor scales axis input to degrees: a Mouse X of 1 with xSpeed 180 turns
 			// 3.6 degrees per frame.

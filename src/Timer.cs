@@ -43,11 +43,11 @@ public class Timer : MonoBehaviour
     public virtual IEnumerator GameStart()
     {
         countDown = countMax;
-        while ((countDown > 0))
+        while (countDown > 0)
         {
             guiCountDown.text = countDown.ToString();
             yield return new WaitForSeconds(1);
-            countDown += -1;
+            countDown--;
         }
 
         guiCountDown.text = "GO!";
@@ -74,7 +74,6 @@ public class Timer : MonoBehaviour
 
     public virtual void Update()
     {
-        bool IfStart = true;
         if (Input.GetKey(KeyCode.Escape))
         {
             OnMenu = true;
@@ -87,7 +86,7 @@ public class Timer : MonoBehaviour
             AudioListener.pause = true;
         }
 
-        if (!isFinished && (start == IfStart))
+        if (!isFinished && start)
             pastTime += Time.deltaTime;
         guiTime.text = "Time elapsed\n" + pastTime.ToString();
     }
@@ -100,7 +99,6 @@ public class Timer : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool Yes = true;
         GUI.skin = customSkin;
 
         if (isFinished || OnMenu)
@@ -123,7 +121,7 @@ public class Timer : MonoBehaviour
                     GUI.Label(new Rect(((Screen.width / 2) - 120), (Screen.height - 380), 1000, 50), "Please enter your name below:");
                 }
 
-                if (showTextField == Yes)
+                if (showTextField)
                 {
                     // The name is capped at 25 characters and saved on every pass while the field
                     // shows.
