@@ -42,9 +42,9 @@ public class ArrowFollower : MonoBehaviour
 		float currentHeight = transform.position.y;
 		currentAngle = Mathf.LerpAngle(currentAngle, targetAngle, rotationDamping * Time.deltaTime);
 		currentHeight = Mathf.Lerp(currentHeight, targetHeight, heightDamping * Time.deltaTime);
-		Quaternion quaternion = Quaternion.Euler(0, currentAngle, 0);
+		Quaternion rotation = Quaternion.Euler(0, currentAngle, 0);
 		transform.position = target.position;
-		transform.position -= quaternion * Vector3.forward * distance;
+		transform.position -= rotation * Vector3.forward * distance;
 		var position = transform.position;
 		position.y = currentHeight;
 		transform.position = position;

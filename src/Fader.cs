@@ -11,8 +11,8 @@ public class Fader : MonoBehaviour
 	/// </summary>
 	public static void AutoResize(int screenWidth, int screenHeight)
 	{
-		Vector2 vector = new Vector2(Screen.width / UnityBuiltins.parseFloat(screenWidth), Screen.height / UnityBuiltins.parseFloat(screenHeight));
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(vector.x, vector.y, 1f));
+		Vector2 scale = new Vector2(Screen.width / UnityBuiltins.parseFloat(screenWidth), Screen.height / UnityBuiltins.parseFloat(screenHeight));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scale.x, scale.y, 1f));
 	}
 
 	public virtual void Main()

@@ -20,30 +20,30 @@ public class RandomSpawner : MonoBehaviour {
 	/// </summary>
 	void Start() {
 
-		SpawnNetworkActor(spawnInfo[0].actor, spawnInfo[0].spawns);
+		SpawnActor(spawnInfo[0].actor, spawnInfo[0].spawns);
 
-		SpawnNetworkActor(spawnInfo[1].actor, spawnInfo[1].spawns);
+		SpawnActor(spawnInfo[1].actor, spawnInfo[1].spawns);
 
-		SpawnNetworkActor(spawnInfo[2].actor, spawnInfo[2].spawns);
+		SpawnActor(spawnInfo[2].actor, spawnInfo[2].spawns);
 
-		SpawnNetworkActor(spawnInfo[3].actor, spawnInfo[3].spawns);
+		SpawnActor(spawnInfo[3].actor, spawnInfo[3].spawns);
 
-		SpawnNetworkActor(spawnInfo[4].actor, spawnInfo[4].spawns);
+		SpawnActor(spawnInfo[4].actor, spawnInfo[4].spawns);
 
-		SpawnNetworkActor(spawnInfo[5].actor, spawnInfo[5].spawns);
+		SpawnActor(spawnInfo[5].actor, spawnInfo[5].spawns);
 
-		SpawnNetworkActor(spawnInfo[6].actor, spawnInfo[6].spawns);
+		SpawnActor(spawnInfo[6].actor, spawnInfo[6].spawns);
 
-		SpawnNetworkActor(spawnInfo[7].actor, spawnInfo[7].spawns);
+		SpawnActor(spawnInfo[7].actor, spawnInfo[7].spawns);
 
-		SpawnNetworkActor(spawnInfo[8].actor, spawnInfo[8].spawns);
+		SpawnActor(spawnInfo[8].actor, spawnInfo[8].spawns);
 
-		SpawnNetworkActor(spawnInfo[9].actor, spawnInfo[9].spawns);
+		SpawnActor(spawnInfo[9].actor, spawnInfo[9].spawns);
 
-		SpawnNetworkActor(spawnInfo[10].actor, spawnInfo[10].spawns);
+		SpawnActor(spawnInfo[10].actor, spawnInfo[10].spawns);
 	}
 
-	void SpawnNetworkActor(Transform model, Transform[] spawnPoints) {
+	void SpawnActor(Transform model, Transform[] spawnPoints) {
 		// The int overload excludes the maximum, so index runs from 0 to Length-1. An empty spawns
 		// array throws.
 		int index = Random.Range(0, spawnPoints.Length);

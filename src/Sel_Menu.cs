@@ -181,9 +181,9 @@ public class Sel_Menu : MonoBehaviour {
 				LoadScript.loading = true;
 
 				GameObject obj1 = GameObject.Find("BankerSpawn");
-				SpawnCarScript scriptRtrt = obj1.GetComponent<SpawnCarScript>();
-				scriptRtrt.SpCarIndex = CarIndex;
-				scriptRtrt.Active = true;
+				SpawnCarScript spawnScript = obj1.GetComponent<SpawnCarScript>();
+				spawnScript.SpCarIndex = CarIndex;
+				spawnScript.Active = true;
 
 				
                 Application.LoadLevel(this.LevelName);

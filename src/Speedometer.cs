@@ -37,8 +37,8 @@ public class Speedometer : MonoBehaviour
 		{
 			// rpm is read by name from Drivetrain through late binding. Dividing by RpmSet 44
 			// turns 4400 rpm into 100 degrees.
-			Component component = CarObj.GetComponent("Drivetrain");
-			rpmObjArrow.transform.localRotation = Quaternion.Euler(rpmObjArrow.transform.localEulerAngles.x, rpmObjArrow.transform.localEulerAngles.y, RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Division", UnityRuntimeServices.GetProperty(component, "rpm"), RpmSet)));
+			Component drivetrain = CarObj.GetComponent("Drivetrain");
+			rpmObjArrow.transform.localRotation = Quaternion.Euler(rpmObjArrow.transform.localEulerAngles.x, rpmObjArrow.transform.localEulerAngles.y, RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Division", UnityRuntimeServices.GetProperty(drivetrain, "rpm"), RpmSet)));
 		}
 	}
 

@@ -60,9 +60,9 @@ public class SpringFollowCameraGeneric : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Vector3 vector = transform.eulerAngles;
-		x = vector.y;
-		y = vector.x;
+		Vector3 angles = transform.eulerAngles;
+		x = angles.y;
+		y = angles.x;
 		Cam = GameObject.Find("Camera target 01");
 		target = Cam.transform;
 		ExtCamera = GameObject.Find("Camera target 01").transform;
@@ -94,11 +94,11 @@ public class SpringFollowCameraGeneric : MonoBehaviour
 			{
 				y = yMinLimit;
 			}
-			Quaternion quaternion = Quaternion.Euler(y, x, 0);
+			Quaternion rotation = Quaternion.Euler(y, x, 0);
 			// Places the camera distance units behind the target along the orbit rotation.
-			Vector3 vector = quaternion * new Vector3(0, 0, -distance) + target.position;
-			transform.rotation = quaternion;
-			transform.position = vector;
+			Vector3 position = rotation * new Vector3(0, 0, -distance) + target.position;
+			transform.rotation = rotation;
+			transform.position = position;
 		}
 	}
 
@@ -175,11 +175,11 @@ public class SpringFollowCameraGeneric : MonoBehaviour
 		// rotationDamping 2 at 60 fps, each frame closes about 3% of the gap.
 		currentAngle = Mathf.LerpAngle(currentAngle, targetAngle, rotationDamping * Time.deltaTime);
 		currentHeight = Mathf.Lerp(currentHeight, targetHeight, heightDamping * Time.deltaTime);
-		Quaternion quaternion = Quaternion.Euler(0, currentAngle, 0);
+		Quaternion rotation = Quaternion.Euler(0, currentAngle, 0);
 		// Only yaw is used, so the target's pitch and roll never tilt the camera, and the smoothed
 		// height replaces the vertical offset.
 		transform.position = target.position;
-		transform.position -= quaternion * Vector3.forward * distance;
+		transform.position -= rotation * Vector3.forward * distance;
 		var position = transform.position;
 		position.y = currentHeight;
 		transform.position = position;
