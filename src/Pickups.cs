@@ -41,7 +41,8 @@ public class Pickups : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerEnter(Collider trigger)
 	{
-		if (trigger.collider.tag == "Car" || trigger.collider.tag == "Car_Dangerous")
+		bool byCar = trigger.collider.tag == "Car" || trigger.collider.tag == "Car_Dangerous";
+		if (byCar)
 		{
 			// bing blocks repeat sounds while the hidden pickup waits 1 second before it is
 			// destroyed.
@@ -55,7 +56,7 @@ public class Pickups : MonoBehaviour
 			}
 		}
 		// check limits the Dollar$ credit to once per pickup instance, and only a car collects it.
-		if (Money && !check && (trigger.collider.tag == "Car" || trigger.collider.tag == "Car_Dangerous"))
+		if (Money && !check && byCar)
 		{
 			Dollar = PlayerPrefs.GetInt("Dollar$") + MoneyValue;
 			PlayerPrefs.SetInt("Dollar$", Dollar);
